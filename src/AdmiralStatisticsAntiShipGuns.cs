@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Shots, kills and damage are read once in Start and stay fixed while the panel is open.
+/// </summary>
+public class AdmiralStatisticsAntiShipGuns : MonoBehaviour 
+{	
+	[SerializeField] private Text mShots;
+	[SerializeField] private Text mKills;
+	[SerializeField] private Text mDamage;
+
+	private void Start()
+	{
+		StatisticsAntiShipGuns stats = new StatisticsAntiShipGuns();
+		stats.Load();
+		mShots.text = StringUtils.GetFormatedInt(stats.mShots);
+		mKills.text = StringUtils.GetFormatedInt(stats.mKills);
+		mDamage.text = StringUtils.GetFormatedLong((uint)stats.mDamage);
+	}
+}
