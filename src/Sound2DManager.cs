@@ -105,9 +105,11 @@ public class Sound2DManager : MonoBehaviour {
 	}
 
 	public void MuteMusic () {
+		mLastBGMVolume = 0;
 	}
 	
 	public void UnmuteMusic () {
+		mLastBGMVolume = GameData.Instance.GetSettings ().CurrentBGMVolume ();
 	}
 	
 	private AudioSource GetAudioSource () {

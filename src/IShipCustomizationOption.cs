@@ -1,0 +1,7 @@
+public interface IShipCustomizationOption
+{
+	string GetName();
+	Price GetPrice();
+	string GetProductId();
+	bool IsPurchased(string shipName);
+}

@@ -1,0 +1,8 @@
+public enum LeaderboardType
+{
+	ByDamage = 0,
+	ByKills,
+	ByRank,
+	ByBattles,
+	ByTime
+}

@@ -1,0 +1,7 @@
+public enum PriceCurrency
+{
+	Dollars,
+	Gold,
+	Platinum,
+	Premium
+}

@@ -1,0 +1,6 @@
+public enum ShipCustomizationType
+{
+	Flags,
+	Signals,
+	Camouflage
+}

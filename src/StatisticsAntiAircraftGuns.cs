@@ -1,0 +1,5 @@
+public class StatisticsAntiAircraftGuns : Statistics
+{
+	public int mKills;
+	public int mDamage;
+}

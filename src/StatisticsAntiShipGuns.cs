@@ -1,0 +1,6 @@
+public class StatisticsAntiShipGuns : Statistics
+{
+	public int mShots;
+	public int mKills;
+	public int mDamage;
+}

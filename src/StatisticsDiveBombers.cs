@@ -1,0 +1,9 @@
+public class StatisticsDiveBombers : Statistics
+{
+	public int mLaunched;
+	public int mLost;
+	public int mThrew;
+	public int mHits;
+	public int mKills;
+	public int mDamage;
+}

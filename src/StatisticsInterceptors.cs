@@ -1,0 +1,5 @@
+public class StatisticsInterceptors : Statistics
+{
+	public int mLaunched;
+	public int mKills;
+}

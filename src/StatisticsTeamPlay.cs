@@ -1,0 +1,5 @@
+public class StatisticsTeamPlay : Statistics
+{
+	public int mVictories;
+	public int mDefeats;
+}

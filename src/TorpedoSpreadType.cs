@@ -1,0 +1,5 @@
+public enum TorpedoSpreadType
+{
+	Narrow,
+	Wide
+}
