@@ -48,8 +48,8 @@ public class PlayerShipsState
 	/// <summary>The class's first option until another is saved.</summary>
 	public string GetWeaponClassOption(string shipName, ShipWeaponType type, int classIndex)
 	{
-		string defaultOption = ShipsData.Instance.GetShipData(shipName).GetWeaponClassOptions(type, classIndex).GetDefaultOption();
-		return SavedData.Instance.GetString(SaveKeys.GetWeaponClassOptionKey(shipName, type, classIndex), defaultOption);
+		string option = SavedData.Instance.GetString(SaveKeys.GetWeaponClassOptionKey(shipName, type, classIndex), null);
+		return option ?? ShipsData.Instance.GetShipData(shipName).GetWeaponClassOptions(type, classIndex).GetDefaultOption();
 	}
 
 	public int GetWeaponClassOptionLevelCheckedSimple(string shipName, ShipWeaponType type, int classIndex, string option)
