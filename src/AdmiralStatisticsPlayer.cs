@@ -34,6 +34,14 @@ public class AdmiralStatisticsPlayer : MonoBehaviour
 		}
 	}
 
+	private void OnDestroy()
+	{
+		if (Singleton<GooglePlayManager>.Instance.player != null)
+		{
+			Singleton<GooglePlayManager>.Instance.player.SmallPhotoLoaded -= OnSmallPhotoLoaded;
+		}
+	}
+
 	private void OnSmallPhotoLoaded(Texture2D texture)
 	{
 		// Unsubscribing first makes the handler run once per load request.

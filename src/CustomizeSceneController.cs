@@ -23,9 +23,9 @@ public class CustomizeSceneController : MonoBehaviour
 	private void Update()
 	{
 		Ship ship = MenuShipController.Instance.GetCurrentShip();
-		ShipData shipData = ship.GetShipData();
 		if (ship != null)
 		{
+			ShipData shipData = ship.GetShipData();
 			Transform transformFocus = null;
 			
 			switch (mSpecificationButton.GetSpecificationType())

@@ -115,6 +115,9 @@ public class GPSManager : MonoBehaviour, ISocial {
 	}
 	
 	private void ActionByDamageScoreRequestReceived (GooglePlayResult result) {
+		if (result.LeaderboardId != GetLeaderboardID (LeaderboardType.ByDamage)) {
+			return;
+		}
 		GooglePlayManager.ActionScoresListLoaded -= ActionByDamageScoreRequestReceived;
 		if (result.IsSucceeded) {
 			string key = GetLeaderboardID (LeaderboardType.ByDamage);
@@ -124,6 +127,9 @@ public class GPSManager : MonoBehaviour, ISocial {
 	}
 
 	private void ActionByKillsScoreRequestReceived (GooglePlayResult result) {
+		if (result.LeaderboardId != GetLeaderboardID (LeaderboardType.ByKills)) {
+			return;
+		}
 		GooglePlayManager.ActionScoresListLoaded -= ActionByKillsScoreRequestReceived;
 		if (result.IsSucceeded) {
 			string key = GetLeaderboardID (LeaderboardType.ByKills);
@@ -133,6 +139,9 @@ public class GPSManager : MonoBehaviour, ISocial {
 	}
 
 	private void ActionByRankScoreRequestReceived (GooglePlayResult result) {
+		if (result.LeaderboardId != GetLeaderboardID (LeaderboardType.ByRank)) {
+			return;
+		}
 		GooglePlayManager.ActionScoresListLoaded -= ActionByRankScoreRequestReceived;
 		if (result.IsSucceeded) {
 			string key = GetLeaderboardID (LeaderboardType.ByRank);
@@ -142,6 +151,9 @@ public class GPSManager : MonoBehaviour, ISocial {
 	}
 	
 	private void ActionByBattlesScoreRequestReceived (GooglePlayResult result) {
+		if (result.LeaderboardId != GetLeaderboardID (LeaderboardType.ByBattles)) {
+			return;
+		}
 		GooglePlayManager.ActionScoresListLoaded -= ActionByBattlesScoreRequestReceived;
 		if (result.IsSucceeded) {
 			string key = GetLeaderboardID (LeaderboardType.ByBattles);
@@ -151,6 +163,9 @@ public class GPSManager : MonoBehaviour, ISocial {
 	}
 	
 	private void ActionByByTimeScoreRequestReceived (GooglePlayResult result) {
+		if (result.LeaderboardId != GetLeaderboardID (LeaderboardType.ByTime)) {
+			return;
+		}
 		GooglePlayManager.ActionScoresListLoaded -= ActionByByTimeScoreRequestReceived;
 		if (result.IsSucceeded) {
 			string key = GetLeaderboardID (LeaderboardType.ByTime);

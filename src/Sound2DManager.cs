@@ -49,6 +49,7 @@ public class Sound2DManager : MonoBehaviour {
 		float volume = GameData.Instance.GetSettings().CurrentSFXVolume();
 		if (!MyMath.IsZero (volume, 0.01f)) {
 			mExclusiveSource.clip = clip;
+			mExclusiveSource.volume = volume;
 			mExclusiveSource.Play ();
 		}
 	}
@@ -74,6 +75,7 @@ public class Sound2DManager : MonoBehaviour {
 		float volume = GameData.Instance.GetSettings().CurrentSFXVolume();
 		if (!MyMath.IsZero (volume, 0.01f)) {
 			mVoiceSource.clip = clip;
+			mVoiceSource.volume = volume;
 			mVoiceSource.Play ();
 		}
 	}

@@ -37,8 +37,10 @@ public class GooglePlayConnectionResult
 
 public class GooglePlayResult
 {
-	public GooglePlayResult(bool isSucceeded) { IsSucceeded = isSucceeded; }
+	public GooglePlayResult(bool isSucceeded, string leaderboardId) { IsSucceeded = isSucceeded; LeaderboardId = leaderboardId; }
 	public bool IsSucceeded { get; private set; }
+	/// <summary>The board whose scores list was loaded.</summary>
+	public string LeaderboardId { get; private set; }
 }
 
 public class GooglePlayConnection
@@ -154,7 +156,7 @@ public class GooglePlayManager
 		{
 			mLoaded[leaderboardId] = new GPLeaderBoard(Ranked(leaderboardId).Take(maxResults).ToList());
 		}
-		ActionScoresListLoaded?.Invoke(new GooglePlayResult(player != null));
+		ActionScoresListLoaded?.Invoke(new GooglePlayResult(player != null, leaderboardId));
 	}
 
 	public GPLeaderBoard GetLeaderBoard(string leaderboardId)

@@ -4,7 +4,7 @@ using Xunit;
 
 public class Sound2DManagerTests : GameTest
 {
-	private static AudioSource MusicSource(AudioClip clip)
+	private static AudioSource SourceOf(AudioClip clip)
 	{
 		return Host.Components(Sound2DManager.Instance.gameObject).OfType<AudioSource>().Single(source => source.clip == clip);
 	}
@@ -19,8 +19,8 @@ public class Sound2DManagerTests : GameTest
 		Sound2DManager.Instance.PlayMusic(clip);
 		Host.RunFrame();
 
-		Assert.True(MusicSource(clip).isPlaying);
-		Assert.Equal(0.4f, MusicSource(clip).volume);
+		Assert.True(SourceOf(clip).isPlaying);
+		Assert.Equal(0.4f, SourceOf(clip).volume);
 		Assert.True(Sound2DManager.Instance.MusicIsPlaying(clip));
 		Sound2DManager.Instance.StopMusic();
 		Assert.False(Sound2DManager.Instance.MusicIsPlaying(clip));
@@ -36,11 +36,11 @@ public class Sound2DManagerTests : GameTest
 
 		Sound2DManager.Instance.MuteMusic();
 		Host.RunFrame();
-		Assert.Equal(0f, MusicSource(clip).volume);
+		Assert.Equal(0f, SourceOf(clip).volume);
 
 		Sound2DManager.Instance.UnmuteMusic();
 		Host.RunFrame();
-		Assert.Equal(0.4f, MusicSource(clip).volume);
+		Assert.Equal(0.4f, SourceOf(clip).volume);
 		Sound2DManager.Instance.StopMusic();
 	}
 
@@ -57,5 +57,21 @@ public class Sound2DManagerTests : GameTest
 		SavedData.Instance.SetString(SaveKeys.GetSFXVolumeKey(), "0.5");
 		Sound2DManager.Instance.PlaySFX(new AudioClip());
 		Assert.True(effects.isPlaying);
+	}
+
+	[Fact]
+	public void ExclusiveSoundAndVoicePlayAtTheCurrentEffectsVolume()
+	{
+		Sound2DManager manager = Sound2DManager.Instance;
+		SavedData.Instance.SetString(SaveKeys.GetSFXVolumeKey(), "0.3");
+		AudioClip exclusive = new AudioClip();
+		AudioClip voice = new AudioClip();
+
+		manager.PlayExclusiveSound(exclusive);
+		manager.PlayVoice(voice);
+
+		Assert.Equal(0.3f, SourceOf(exclusive).volume);
+		Assert.Equal(0.3f, SourceOf(voice).volume);
+		SourceOf(voice).Stop();
 	}
 }
