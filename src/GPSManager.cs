@@ -70,7 +70,7 @@ public class GPSManager : MonoBehaviour, ISocial {
 		} else if (leaderboard == LeaderboardType.ByBattles) {
 			GooglePlayManager.ActionScoresListLoaded += ActionByBattlesScoreRequestReceived;
 		} else if (leaderboard == LeaderboardType.ByTime) {
-			GooglePlayManager.ActionScoresListLoaded += ActionByByTimeScoreRequestReceived;
+			GooglePlayManager.ActionScoresListLoaded += ActionByTimeScoreRequestReceived;
 		} else {
 			CSLog.ThrowException ("Unknown leaderboard:" + (int)leaderboard);
 		}
@@ -162,11 +162,11 @@ public class GPSManager : MonoBehaviour, ISocial {
 		}
 	}
 	
-	private void ActionByByTimeScoreRequestReceived (GooglePlayResult result) {
+	private void ActionByTimeScoreRequestReceived (GooglePlayResult result) {
 		if (result.LeaderboardId != GetLeaderboardID (LeaderboardType.ByTime)) {
 			return;
 		}
-		GooglePlayManager.ActionScoresListLoaded -= ActionByByTimeScoreRequestReceived;
+		GooglePlayManager.ActionScoresListLoaded -= ActionByTimeScoreRequestReceived;
 		if (result.IsSucceeded) {
 			string key = GetLeaderboardID (LeaderboardType.ByTime);
 			GPLeaderBoard leaderboard = Singleton<GooglePlayManager>.Instance.GetLeaderBoard (key);
