@@ -24,7 +24,7 @@ public class AdmiralStatisticsRank : MonoBehaviour
 		mBottomRank.text = LanguageManager.Instance.GetTextValue("Rank").ToUpper() + " " + level;
 		// This is the share of the level already covered. For example, start 1000, end 1999 and
 		// rank 1500 give 500/999, about 0.5.
-		mProgressFill.fillAmount = (float)(rank - start) / (float)(end - start);
+		mProgressFill.fillAmount = (float)(rank - start) / (end - start);
 		mRankPoints.text = StringUtils.GetFormatedInt(rank) + " / " + StringUtils.GetFormatedInt(end);
 	}
 }
