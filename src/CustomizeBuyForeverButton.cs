@@ -29,7 +29,6 @@ public class CustomizeBuyForeverButton : MonoBehaviour
 	void Update()
 	{
 		Ship ship = MenuShipController.Instance.GetCurrentShip();
-		string name = ship.GetName();
 		ShipData shipData = ship.GetShipData();
 
 		bool isActive = false;
@@ -65,10 +64,6 @@ public class CustomizeBuyForeverButton : MonoBehaviour
 
 	public void OnTriggered()
 	{
-		CustomizeSpecificationButton specificationButton = mWorkShopController.GetCurrentSpecificationButton();
-		Ship ship = MenuShipController.Instance.GetCurrentShip();
-		ShipData shipData = ship.GetShipData();
-
 		CustomizeSceneCustomizeOptionButton button = mCustomizeScroller.GetSelectedButton();
 		IShipCustomizationOption option = button.GetOption();
 		Price price = option.GetPrice();
@@ -149,7 +144,7 @@ public class CustomizeBuyForeverButton : MonoBehaviour
 		IShipCustomizationOption option = button.GetOption();
 		PlayerShipsState.Instance.SetCustomizationClassOptionPurchased(ship.GetName(), specificationButton.GetSpecificationType(), option.GetName(), true);
 		PlayerShipsState.Instance.SetCustomizeClassOption(ship.GetName(), specificationButton.GetSpecificationType(), option.GetName());
-		AnalyticsManager.Instance.TwoParameterEvent("flag_purchase", "ship_name", ship.GetName(), "flag_name", option.GetName().ToString());
+		AnalyticsManager.Instance.TwoParameterEvent("flag_purchase", "ship_name", ship.GetName(), "flag_name", option.GetName());
 		Sound2DManager.Instance.PlaySFX(mBuySuccessfulSound);
 	}
 }
