@@ -19,6 +19,6 @@ public class CustomizeSceneAlreadyPurchasedButton : MonoBehaviour
 			IShipCustomizationOption option = button.GetOption();
 			isActive = option.IsPurchased(ship.GetName());
 		}
-		mContent.gameObject.SetActive(isActive);
+		mContent.SetActive(isActive);
 	}
 }
