@@ -99,7 +99,7 @@ public class Sound2DManager : MonoBehaviour {
 	}
 
 	public void StopMusic () {
-		for (int i = 0; i < mMusicSource.Count; i--, i++) {
+		for (int i = 0; i < mMusicSource.Count;) {
 			mMusicSource[i].Stop();
 			DestroyImmediate (mMusicSource[i]);
 			mMusicSource.RemoveAt(i);
