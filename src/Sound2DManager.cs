@@ -15,7 +15,6 @@ public class Sound2DManager : MonoBehaviour {
 				sInstance.mSFXSource = sInstance.GetAudioSource();
 				sInstance.mExclusiveSource = sInstance.GetAudioSource();
 				sInstance.mVoiceSource = sInstance.GetAudioSource();
-				sInstance.mVoiceSource.volume = GameData.Instance.GetSettings().CurrentSFXVolume();
 				DontDestroyOnLoad (obj);
 			}
 			return sInstance;
